@@ -14,7 +14,7 @@ public class KAT_IA : MonoBehaviour
     {
         // Once woken, it slides left at 5 units per second while spinning fast.
         if(despertara == true){
-            transform.Translate(Vector3.left * Time.deltaTime * 5 );
+            transform.Translate(Vector3.left * Time.deltaTime * 5, Space.World);
             transform.Rotate(0,0,Time.deltaTime * 1000);
         }
     }

@@ -15,7 +15,7 @@ public class Shuriken1 : MonoBehaviour
         // Spins from the start but only moves left, at 5 units per second, after activar.
         transform.Rotate(0,0,Time.deltaTime * 500);
         if(despertar == true){
-            transform.Translate(Vector3.left * Time.deltaTime * 5 );
+            transform.Translate(Vector3.left * Time.deltaTime * 5, Space.World);
         }
     }
 

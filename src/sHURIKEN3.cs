@@ -15,13 +15,13 @@ public class sHURIKEN3 : MonoBehaviour
         transform.Rotate(0,0,Time.deltaTime * 500);
         // Bounces between y -0.5 and 2 at 3 units per second. Signal true means moving down.
         if(transform.position.y >= -0.5 && signal == true){
-            transform.Translate(Vector3.down * Time.deltaTime * 3 );
+            transform.Translate(Vector3.down * Time.deltaTime * 3, Space.World);
         }else{
             signal = false;
         }
         
         if(transform.position.y <= 2 && signal == false){
-            transform.Translate(Vector3.up * Time.deltaTime * 3 );
+            transform.Translate(Vector3.up * Time.deltaTime * 3, Space.World);
         }else{
             signal = true;;
         }

@@ -59,6 +59,8 @@ namespace UnityEngine
         public static float deltaTime;
     }
 
+    public enum Space { World, Self }
+
     public struct LayerMask
     {
         public int value;
@@ -142,8 +144,13 @@ namespace UnityEngine
         public Vector3 position, localScale = Vector3.one;
         public Quaternion rotation;
 
-        // Moves along the world's axes, whatever the object's rotation.
-        public void Translate(Vector3 translation) => position += translation;
+        // As in the engine, moves along the object's own axes, turned by its rotation about z, unless told World.
+        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
+        {
+            double turn = relativeTo == Space.Self ? rotation.eulerAngles.z * Math.PI / 180 : 0;
+            float cos = (float)Math.Cos(turn), sin = (float)Math.Sin(turn);
+            position += new Vector3(translation.x * cos - translation.y * sin, translation.x * sin + translation.y * cos, translation.z);
+        }
 
         public void Rotate(float x, float y, float z) => rotation.eulerAngles += new Vector3(x, y, z);
     }

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Canvas1 : MonoBehaviour
 {
-    private Canvas myLight;
+    private Canvas canvas;
     // Start is called before the first frame update
     void Start()
     {
-        myLight = GetComponent<Canvas>();
+        canvas = GetComponent<Canvas>();
     }
 
     // Update is called once per frame
@@ -20,6 +20,6 @@ public class Canvas1 : MonoBehaviour
     /// </summary>
     public void despertar()
     {
-        myLight.enabled = false;
+        canvas.enabled = false;
     }
 }

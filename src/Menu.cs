@@ -3,11 +3,11 @@ using UnityEngine.SceneManagement;
 
 public class Menu : MonoBehaviour
 {
-    private Canvas myLight;
+    private Canvas canvas;
     // Start is called before the first frame update
     void Start()
     {
-        myLight = GetComponent<Canvas>();
+        canvas = GetComponent<Canvas>();
     }
 
     // Update is called once per frame
@@ -21,7 +21,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void despertar()
     {
-        myLight.enabled = true;
+        canvas.enabled = true;
     }
 
     public void reiniciar()

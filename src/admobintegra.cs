@@ -7,7 +7,7 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class admobintegra : MonoBehaviour
 {
-    private InterstitialAd ejemplo;
+    private InterstitialAd interstitial;
     public bool awake;
 
     // Use this for initialization
@@ -21,9 +21,9 @@ public class admobintegra : MonoBehaviour
     {
         if(awake == true)
         {
-            if (ejemplo.IsLoaded())
+            if (interstitial.IsLoaded())
             {
-                ejemplo.Show();
+                interstitial.Show();
             }
         }
     }
@@ -31,10 +31,10 @@ public class admobintegra : MonoBehaviour
     {
         string idpublicidad = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
 
-        ejemplo = new InterstitialAd(idpublicidad);
+        interstitial = new InterstitialAd(idpublicidad);
 
         AdRequest request = new AdRequest.Builder().Build();
-        ejemplo.LoadAd(request);
+        interstitial.LoadAd(request);
     }
 
     public void despertar()

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class Bandera3 : MonoBehaviour
 {
-    bool signal;
+    bool moved;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,7 +14,7 @@ public class Bandera3 : MonoBehaviour
     void Update()
     {
         // After moverbandera, the flag is held at x -6 every frame, keeping its y and z.
-        if(signal == true){
+        if(moved == true){
             transform.position = new Vector3(-6,transform.position.y,transform.position.z);
         }
         
@@ -31,6 +31,6 @@ public class Bandera3 : MonoBehaviour
         }
     public void moverbandera()
     {
-        signal = true;
+        moved = true;
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class sHURIKEN3 : MonoBehaviour
 {
-    bool signal = true;
+    bool movingDown = true;
     // Start is called before the first frame update
     void Start()
     {
@@ -13,17 +13,17 @@ public class sHURIKEN3 : MonoBehaviour
     void Update()
     {
         transform.Rotate(0,0,Time.deltaTime * 500);
-        // Bounces between y -0.5 and 2 at 3 units per second. Signal true means moving down.
-        if(transform.position.y >= -0.5 && signal == true){
+        // Bounces between y -0.5 and 2 at 3 units per second.
+        if(transform.position.y >= -0.5 && movingDown == true){
             transform.Translate(Vector3.down * Time.deltaTime * 3, Space.World);
         }else{
-            signal = false;
+            movingDown = false;
         }
         
-        if(transform.position.y <= 2 && signal == false){
+        if(transform.position.y <= 2 && movingDown == false){
             transform.Translate(Vector3.up * Time.deltaTime * 3, Space.World);
         }else{
-            signal = true;;
+            movingDown = true;
         }
         
     }

@@ -27,11 +27,11 @@ public class Menu : MonoBehaviour
     public void reiniciar()
     {
         // Restarting always begins again from the first level.
-        SceneManager.LoadScene("nivel1");;
+        SceneManager.LoadScene("nivel1");
     }
 
     public void portada()
     {
-        SceneManager.LoadScene("portada");;
+        SceneManager.LoadScene("portada");
     }
 }
